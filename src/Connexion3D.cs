@@ -30,6 +30,17 @@ namespace wmp3d
 			remove { f = (KeyEvent)Delegate.Remove(f, value); }
 		}
 
+		public Connexion3D()
+		{
+			d = new Device();
+			s = d.Sensor;
+			s.SensorInput += d_SensorInput;
+			d.Keyboard.KeyDown += d_KeyDown;
+			d.Keyboard.KeyUp += d_KeyUp;
+			d.DeviceChange += d_DeviceChange;
+			d.Connect();
+		}
+
 		public Device Device
 		{
 			get { return d; }
