@@ -117,7 +117,7 @@ namespace wmp3d
 			this.lRatingStars.Font = new System.Drawing.Font("Wingdings", 20.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(2)));
 			this.lRatingStars.Location = new System.Drawing.Point(6, 20);
 			this.lRatingStars.Name = "lRatingStars";
-			this.lRatingStars.Size = new System.Drawing.Size(133, 30);
+			this.lRatingStars.Size = new System.Drawing.Size(133, 34);
 			this.lRatingStars.TabIndex = 11;
 			this.lRatingStars.Text = "«««««";
 			// 

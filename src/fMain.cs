@@ -170,7 +170,7 @@ namespace wmp3d
 					// stars.
 					foreach(int starRating in starRatings)
 					{
-						if(starRating > 0 && rating >= starRating)
+						if(starRating > 1 && rating >= starRating)
 							lRatingStars.Text += "«";
 					}
 					for(int i = 0; i < lvPlayList.Items.Count; i++)
