@@ -91,23 +91,24 @@ namespace wmp3d
 					v.X, v.Y, v.Z, r.X, r.Y, r.Z, r.Angle));
 				Debug.Assert(v.Length - Math.Sqrt(v.X * v.X + v.Y * v.Y + v.Z * v.Z) < .001);
 				// Amplitude only grows: it keeps the largest translation component seen so far,
-				// and translations below are divided by it. While it is still zero the first
-				// division yields infinity or NaN.
+				// and translations below are divided by it. While it is still zero they are
+				// divided by 1, so no division yields infinity or NaN.
 				m = Math.Max(m, v.X);
 				m = Math.Max(m, v.Y);
 				m = Math.Max(m, v.Z);
+				double k = m > 0 ? m : 1;
 				if(c != null)
 				{
 					// Translation and the rotation angle are scaled by the running maximum, while
 					// the rotation axis components are passed through unscaled.
 					c(
-						v.X / m,
-						v.Y / m,
-						v.Z / m,
+						v.X / k,
+						v.Y / k,
+						v.Z / k,
 						r.X,
 						r.Y,
 						r.Z,
-						r.Angle / m,
+						r.Angle / k,
 						d.Sensor.Period);
 				}
                 GC.Collect();

@@ -114,9 +114,9 @@ namespace wmp3d
 						ScheduleAction(ActionType.FastForward, v);
 					if(rY > 1 - epsilon)
 						ScheduleAction(ActionType.FastBackward, v);
-					// The playback rate goes back to normal only when the axis is exactly zero,
+					// The playback rate goes back to normal once the controller is back at rest,
 					// which ends fast playback.
-					if(rX == 0 && rY == 0 && rZ == 0)
+					if(nextAction == ActionType.NoAction)
 						wmpc.settings.rate = 1;
 				}
 				in_OnSensorEvent = false;
