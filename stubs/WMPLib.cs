@@ -201,6 +201,7 @@ namespace WMPLib
 			get { return r; }
 			set
 			{
+				// Fixes the position reached at the old rate before the new one applies.
 				currentPosition = currentPosition;
 				r = value;
 			}
