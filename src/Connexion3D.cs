@@ -15,20 +15,8 @@ namespace wmp3d
 		double m;
 		bool verbose = false;
 
-		private SensorEvent c;
-		private KeyEvent f;
-
-		public event SensorEvent OnSensorEvent
-		{
-			add { c = (SensorEvent)Delegate.Combine(c, value); }
-			remove { c = (SensorEvent)Delegate.Remove(c, value); }
-		}
-
-		public event KeyEvent OnKeyEvent
-		{
-			add { f = (KeyEvent)Delegate.Combine(f, value); }
-			remove { f = (KeyEvent)Delegate.Remove(f, value); }
-		}
+		public event SensorEvent OnSensorEvent;
+		public event KeyEvent OnKeyEvent;
 
 		public Connexion3D()
 		{
@@ -59,18 +47,18 @@ namespace wmp3d
 		private void d_KeyUp(int keyCode)
 		{
 			Debug.WriteLineIf(verbose, string.Format("KeyUp Code: {0}", keyCode));
-			if(f != null)
+			if(OnKeyEvent != null)
 			{
-				f(keyCode, KeyEventType.Up);
+				OnKeyEvent(keyCode, KeyEventType.Up);
 			}
 		}
 
 		private void d_KeyDown(int keyCode)
 		{
 			Debug.WriteLineIf(verbose, string.Format("KeyDown Code: {0}", keyCode));
-			if(f != null)
+			if(OnKeyEvent != null)
 			{
-				f(keyCode, KeyEventType.Down);
+				OnKeyEvent(keyCode, KeyEventType.Down);
 			}
 		}
 
@@ -97,11 +85,11 @@ namespace wmp3d
 				m = Math.Max(m, v.Y);
 				m = Math.Max(m, v.Z);
 				double k = m > 0 ? m : 1;
-				if(c != null)
+				if(OnSensorEvent != null)
 				{
 					// Translation and the rotation angle are scaled by the running maximum, while
 					// the rotation axis components are passed through unscaled.
-					c(
+					OnSensorEvent(
 						v.X / k,
 						v.Y / k,
 						v.Z / k,
