@@ -305,15 +305,15 @@ namespace wmp3d
 				case ActionType.RateUpSmall:
 					if(wmpc.currentMedia != null)
 					{
-						int r1 = Math.Min(99, pbRating.Value + 1);
-						wmpc.currentMedia.setItemInfo("UserRating", r1.ToString());
+						int rating = Math.Min(99, pbRating.Value + 1);
+						wmpc.currentMedia.setItemInfo("UserRating", rating.ToString());
 					}
 					break;
 				case ActionType.RateDownSmall:
 					if(wmpc.currentMedia != null)
 					{
-						int r2 = Math.Max(0, pbRating.Value - 1);
-						wmpc.currentMedia.setItemInfo("UserRating", r2.ToString());
+						int rating = Math.Max(0, pbRating.Value - 1);
+						wmpc.currentMedia.setItemInfo("UserRating", rating.ToString());
 					}
 					break;
 				case ActionType.RateUpLarge:
@@ -322,17 +322,15 @@ namespace wmp3d
 						// The star count from the label is the current step. One step up is capped
 						// at index 5 (99), and one step down is floored at index 0 (1), so a track
 						// never drops to 0 this way.
-						int r3 = Math.Min(5, lRatingStars.Text.Length + 1);
-						r3 = starRatings[r3];
-						wmpc.currentMedia.setItemInfo("UserRating", r3.ToString());
+						int rating = starRatings[Math.Min(5, lRatingStars.Text.Length + 1)];
+						wmpc.currentMedia.setItemInfo("UserRating", rating.ToString());
 					}
 					break;
 				case ActionType.RateDownLarge:
 					if(wmpc.currentMedia != null)
 					{
-						int r4 = Math.Max(0, lRatingStars.Text.Length - 1);
-						r4 = starRatings[r4];
-						wmpc.currentMedia.setItemInfo("UserRating", r4.ToString());
+						int rating = starRatings[Math.Max(0, lRatingStars.Text.Length - 1)];
+						wmpc.currentMedia.setItemInfo("UserRating", rating.ToString());
 					}
 					break;
 				case ActionType.FastBackward:
