@@ -360,27 +360,26 @@ namespace wmp3d
 		{
 			ActionType action;
 			double amount = 10;
-			// These are key codes: 65 is A, 90 is Z, and 37 to 40 are the arrow keys. Right arrow
-			// passes infinity, so each press jumps ahead rather than changing the rate.
-			switch(e.KeyValue)
+			// Right arrow passes infinity, so each press jumps ahead rather than changing the rate.
+			switch(e.KeyCode)
 			{
-				case 65:
+				case Keys.A:
 					action = ActionType.RateUpLarge;
 					break;
-				case 90:
+				case Keys.Z:
 					action = ActionType.RateDownLarge;
 					break;
-				case 37:
+				case Keys.Left:
 					action = ActionType.FastBackward;
 					break;
-				case 39:
+				case Keys.Right:
 					action = ActionType.FastForward;
 					amount = double.PositiveInfinity;
 					break;
-				case 40:
+				case Keys.Down:
 					action = ActionType.NextTrack;
 					break;
-				case 38:
+				case Keys.Up:
 					action = ActionType.PreviousTrack;
 					break;
 				default:
